@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using DotNet.FrameWork.Data;
+using DotNet.FrameWork.Utils;
+using GetCommand;
+
+namespace MimeTix.Web.Admin
+{
+    public partial class Admin_music_edit : BaseAdminUI
+    {
+       protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using DotNet.FrameWork.Data;
+using DotNet.FrameWork.Utils;
+using GetCommand;
+
+namespace MimeTix.Web.Admin
+{
+    public partial class Admin_radio_manage : BaseAdminUI
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                Session["selectvalue"] = DropSelect.SelectedValue;
+                DataBindRepeaterList();
+            }
+        }
+        public void DataBindRepeaterList()
+        {
+            DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
+            txtSearch.Value = Convert.ToString(Session["search"]);
+            string WhereStr = "video_delete = 0";
+            if (txtSearch.Value != "")
+            {
+                if (DropSelect.SelectedValue == "user_id")
+                {
+                    WhereStr = WhereStr + "and user_id like'%" + GetIDByName() + "%'";
+                }
+                else
+                {
+                    WhereStr = WhereStr + " and " + DropSelect.SelectedValue + " like '%" + txtSearch.Value.Replace("'", "''") + "%'";
+                }
+            }
+            if (selectstart.Value != "" && selectend.Value != "")
+            {
+                if (Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
+                {
+                    WhereStr = WhereStr + "and CONVERT(varchar(30),text_datetime,120) like '%" + selectstart.Value.ToString() + "%'";
+                }
+                else
+                {
+                    WhereStr = WhereStr + "and text_datetime between'" + selectstart.Value.ToString() + "'and'" + selectend.Value.ToString() + "'";
+
+                }
+            }
+            int pSize = pagelist.PageSize;
+            int pIndex = pagelist.CurrentPageIndex;
+            pagelist.RecordCount = int.Parse(PagerProc.GetListPage("dd_video", "video_id", pSize, pIndex, 1, 1, WhereStr).Tables[0].Rows[0][0].ToString());
+            DataSet set = PagerProc.GetListPage("dd_video", "video_id", pSize, pIndex, 0, 1, WhereStr);
+            rplist.DataSource = set;
+            rplist.DataBind();
+        }
+        private void Operate()
+        {
+            string produktid = Fetch.Post("primarykey");
+            if (produktid != string.Empty)
+            {
+                produktid = produktid.Replace("'", "");
+                produktid = "'" + produktid.Replace(",", "','") + "'";
+
+                if (delete.Checked == true)
+                {
+                    DbHelperSQL.ExecuteSql("update dd_video set video_delete=1 where video_delete=0 and video_id in (" + produktid + ")");
+                }
+                if (activate.Checked == true)
+                {
+                    DbHelperSQL.ExecuteSql("update dd_video set video_verify=1 where video_verify=0 and video_id in (" + produktid + ")");
+                }
+                if (quxiaosh.Checked == true)
+                {
+                    DbHelperSQL.ExecuteSql("update dd_video set video_verify=0 where video_verify=1 and video_id in (" + produktid + ")");
+                }
+                Response.Redirect(Fetch.CurrentUrl.ToString());
+            }
+
+        }
+        public string GetIDByName()
+        {
+
+            string strsql = "select user_id from dd_user where user_blogname like'%" + txtSearch.Value.Replace("'", "''") + "%'";
+            string msg = Convert.ToString(DbHelperSQL.GetSingle(strsql)).ToString();
+            return msg;
+        }
+ 
+        public string GetNameByID(string id)
+         {
+            string strsql = "select user_blogname from dd_user where user_id =" + int.Parse(id) + "";
+            string msg = Convert.ToString(DbHelperSQL.GetSingle(strsql));
+            return msg;
+        }
+        public string Substring(string content)
+        {
+            if (content.Length > 15)
+            {
+                return content.Substring(0, 15) + "...";
+            }
+            else
+                return content;
+        }
+        protected void btnSearch_Click(object sender, EventArgs e)
+        {
+            Session["search"] = txtSearch.Value; 
+            DataBindRepeaterList();
+        }
+        protected void btnEdit_Click(object sender, EventArgs e)
+        {
+             Operate();
+        }
+        protected void DropSelect_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Session["selectvalue"] = DropSelect.SelectedValue;
+        }
+        protected void pagelist_PageChanged(object sender, EventArgs e)
+        {
+            DataBindRepeaterList();
+        }
+    }
+}
