@@ -42,11 +42,11 @@ namespace MimeTix.Web.Admin
             {
                 if (Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
                 {
-                    WhereStr = WhereStr + "and CONVERT(varchar(30),text_datetime,120) like '%" + selectstart.Value.ToString() + "%'";
+                    WhereStr = WhereStr + "and CONVERT(varchar(30),video_datetime,120) like '%" + selectstart.Value.ToString() + "%'";
                 }
                 else
                 {
-                    WhereStr = WhereStr + "and text_datetime between'" + selectstart.Value.ToString() + "'and'" + selectend.Value.ToString() + "'";
+                    WhereStr = WhereStr + "and video_datetime between'" + selectstart.Value.ToString() + "'and'" + selectend.Value.ToString() + "'";
 
                 }
             }

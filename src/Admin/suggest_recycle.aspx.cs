@@ -5,14 +5,14 @@ namespace MimeTix.Web.Admin
     using System.Web.UI;
     using DotNet.FrameWork.Data;
     using DotNet.FrameWork.Utils;
-    using HaTeam.Dd.Model;
-    using HaTeam.Dd.BLL;
+    using ObdeNex.Dd.Model;
+    using ObdeNex.Dd.BLL;
     using GetCommand;
 
     public partial class Admin_suggest_recycle : BaseAdminUI
     {
-        HaTeam.Dd.Model.Dd_Suggest model = new HaTeam.Dd.Model.Dd_Suggest();
-        HaTeam.Dd.BLL.Dd_Suggest bll = new HaTeam.Dd.BLL.Dd_Suggest();
+        ObdeNex.Dd.Model.Dd_Suggest model = new ObdeNex.Dd.Model.Dd_Suggest();
+        ObdeNex.Dd.BLL.Dd_Suggest bll = new ObdeNex.Dd.BLL.Dd_Suggest();
         protected void Page_Load(object sender, System.EventArgs e)
         {
             if (!IsPostBack)

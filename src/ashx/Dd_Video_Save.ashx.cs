@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.SessionState;
-using HaTeam.Dd.Model;
-using HaTeam.Dd.BLL;
+using ObdeNex.Dd.Model;
+using ObdeNex.Dd.BLL;
 using DotNet.FrameWork.Data;
 using System.Data.SqlClient;
 
@@ -14,10 +14,10 @@ namespace MimeTix.Web.ashx
     /// </summary>
     public class Dd_Video_Save : IHttpHandler, IRequiresSessionState
     {
-        HaTeam.Dd.BLL.Dd_Video bll = new HaTeam.Dd.BLL.Dd_Video();
-        HaTeam.Dd.Model.Dd_Video model = new HaTeam.Dd.Model.Dd_Video();
-        HaTeam.Dd.BLL.Dd_Reprint reprint_bll = new HaTeam.Dd.BLL.Dd_Reprint();
-        HaTeam.Dd.Model.Dd_Reprint reprint_model = new HaTeam.Dd.Model.Dd_Reprint();
+        ObdeNex.Dd.BLL.Dd_Video bll = new ObdeNex.Dd.BLL.Dd_Video();
+        ObdeNex.Dd.Model.Dd_Video model = new ObdeNex.Dd.Model.Dd_Video();
+        ObdeNex.Dd.BLL.Dd_Reprint reprint_bll = new ObdeNex.Dd.BLL.Dd_Reprint();
+        ObdeNex.Dd.Model.Dd_Reprint reprint_model = new ObdeNex.Dd.Model.Dd_Reprint();
         public void ProcessRequest(HttpContext context)
         {
             

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.SessionState;
-using HaTeam.Dd.BLL;
-using HaTeam.Dd.Model;
+using ObdeNex.Dd.BLL;
+using ObdeNex.Dd.Model;
 using GetCommand;
 using System.IO;
 using System.Drawing;
@@ -20,10 +20,10 @@ namespace MimeTix.Web.ashx
     /// </summary>
     public class Dd_picture : IHttpHandler, IRequiresSessionState
     {
-         HaTeam.Dd.Model.Dd_Picture model = new HaTeam.Dd.Model.Dd_Picture();
-        HaTeam.Dd.BLL.Dd_Picture bll = new HaTeam.Dd.BLL.Dd_Picture();
-        HaTeam.Dd.BLL.Dd_Reprint reprint_bll = new HaTeam.Dd.BLL.Dd_Reprint();
-        HaTeam.Dd.Model.Dd_Reprint reprint_model = new HaTeam.Dd.Model.Dd_Reprint();
+         ObdeNex.Dd.Model.Dd_Picture model = new ObdeNex.Dd.Model.Dd_Picture();
+        ObdeNex.Dd.BLL.Dd_Picture bll = new ObdeNex.Dd.BLL.Dd_Picture();
+        ObdeNex.Dd.BLL.Dd_Reprint reprint_bll = new ObdeNex.Dd.BLL.Dd_Reprint();
+        ObdeNex.Dd.Model.Dd_Reprint reprint_model = new ObdeNex.Dd.Model.Dd_Reprint();
         public void ProcessRequest(HttpContext context)
         {
             //保存图片

@@ -43,7 +43,7 @@ namespace MimeTix.Web.Web.Dd_discover
         {
             List<ObdeNex.Dd.Model.HotLabel> Rephot = new List<ObdeNex.Dd.Model.HotLabel>();
             string sqlFeverRoot = "select top(20) Lable,MAX(Fever) '_Fever' from view_tables group by Lable order by _Fever desc";
-            SqlDataReader datareaderRoot = DbHelperSQL.ExecuteReader(sqlFeverRoot);
+            IDataReader datareaderRoot = DbHelperSQL.ExecuteReader(sqlFeverRoot);
             while (datareaderRoot.Read())
             {
                 ObdeNex.Dd.Model.HotLabel model = new ObdeNex.Dd.Model.HotLabel();
@@ -93,7 +93,7 @@ namespace MimeTix.Web.Web.Dd_discover
             string sqlFever = "select top(7) Fever from view_tables where Lable='" + lable.Trim().Replace("'", "''") + "'";
             try
             {
-                SqlDataReader datareaderRoot = DbHelperSQL.ExecuteReader(sqlFever);
+                IDataReader datareaderRoot = DbHelperSQL.ExecuteReader(sqlFever);
                 while (datareaderRoot.Read())
                 {
                     object FeverObj = datareaderRoot.GetValue(0) == DBNull.Value ? 0 : datareaderRoot.GetValue(0);
@@ -127,7 +127,7 @@ namespace MimeTix.Web.Web.Dd_discover
             }
             string strFeverPop = "";
             string strFeverImg = "";
-            SqlDataReader datareaderpop = DbHelperSQL.ExecuteReader("select top(1) d_user.User_HeadPhoto,d_user.User_BlogName from view_tables v_tb,Dd_User d_user where Lable='" + lable.Replace("'", "''") + "' and v_tb.User_ID=d_user.User_ID and d_user.User_BlogName not in(" + strBlogName.Remove(strBlogName.Length - 1) + ")  order by Fever desc");
+            IDataReader datareaderpop = DbHelperSQL.ExecuteReader("select top(1) d_user.User_HeadPhoto,d_user.User_BlogName from view_tables v_tb,Dd_User d_user where Lable='" + lable.Replace("'", "''") + "' and v_tb.User_ID=d_user.User_ID and d_user.User_BlogName not in(" + strBlogName.Remove(strBlogName.Length - 1) + ")  order by Fever desc");
 
             while (datareaderpop.Read())
             {

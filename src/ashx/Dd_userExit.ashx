@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Dd_userExit.ashx.cs" Class="MimeTix.Web.ashx.Dd_userExit" %>
