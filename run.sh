@@ -85,7 +85,9 @@ case "$1" in
         while true; do sleep 3600 & wait $!; done
         ;;
     test)
-        trap stop EXIT
+        # 站点运行时会改写邮件账号表 XMLEmail.xml，测试结束后还原
+        mkdir -p "$RUN" && cp "$ROOT/src/ashx/XMLEmail.xml" "$RUN/XMLEmail.xml"
+        trap 'stop; cp "$RUN/XMLEmail.xml" "$ROOT/src/ashx/XMLEmail.xml"' EXIT
         start fresh
         dotnet test "$ROOT/tests/MimeTix.Web.Tests" -nologo
         ;;

@@ -67,6 +67,22 @@ namespace MimeTix.Web.Tests
                 ("@n", blogName), ("@e", blogName + "@mail.example"), ("@h", headPhoto)));
         }
 
+        /// <summary>
+        /// 仓库根目录(上传的图片和邮件在 src/ 下)
+        /// </summary>
+        public static string Root
+        {
+            get
+            {
+                var dir = new System.IO.DirectoryInfo(System.AppContext.BaseDirectory);
+                while (!System.IO.File.Exists(System.IO.Path.Combine(dir.FullName, "run.sh")))
+                {
+                    dir = dir.Parent;
+                }
+                return dir.FullName;
+            }
+        }
+
         public static string Unique(string prefix)
         {
             return prefix + System.Guid.NewGuid().ToString("N").Substring(0, 8);
