@@ -39,6 +39,69 @@ namespace MimeTix.Web.Tests
         }
 
         /// <summary>
+        /// 回发页面：带上页面的隐藏字段(__VIEWSTATE 等)，fields 覆盖同名字段
+        /// </summary>
+        public async Task<HttpResponseMessage> PostBack(string path, string page, params (string, string)[] fields)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            {
+                form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            }
+            foreach (var (name, value) in fields)
+            {
+                form[name] = value;
+            }
+            return await Client.PostAsync(path, new FormUrlEncodedContent(form));
+        }
+
+        /// <summary>
+        /// 以管理员身份登录：读出验证码图片上的数字后提交(Captcha/ReadCaptcha.cs，Mono 运行)
+        /// </summary>
+        public async Task<HttpResponseMessage> AdminSignIn(string name, string password, bool rightCaptcha = true)
+        {
+            var page = await Get("/Admin/Admin_Login.aspx");
+            var gif = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(gif, await Client.GetByteArrayAsync("/Web/ValidateNum.aspx"));
+            var captcha = Run("mono", CaptchaReader + " " + gif).Trim();
+            if (!rightCaptcha)
+            {
+                captcha = ((int.Parse(captcha) + 1) % 10000).ToString("0000");
+            }
+            return await PostBack("/Admin/Admin_Login.aspx", page, ("txtUsername", name), ("txtUserpassword", password), ("txtValidateNum", captcha), ("bt_login", "登录"));
+        }
+
+        private static readonly System.Lazy<string> captchaReader = new System.Lazy<string>(() =>
+        {
+            var exe = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ReadCaptcha.exe");
+            Run("mcs", "-r:System.Drawing -out:" + exe + " " + System.IO.Path.Combine(Root, "tests", "MimeTix.Web.Tests", "Captcha", "ReadCaptcha.cs"));
+            return exe;
+        });
+
+        private static string CaptchaReader
+        {
+            get { return captchaReader.Value; }
+        }
+
+        private static string Run(string program, string arguments)
+        {
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments) { RedirectStandardOutput = true });
+            var output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+
+        /// <summary>
+        /// 新建一个管理员(密码存小写 MD5)，返回账号
+        /// </summary>
+        public static string AddAdmin(string password)
+        {
+            var name = Unique("adm");
+            Scalar("insert into dd_admin(Admin_name,Admin_Pwd) values(@n,lower(md5(@p)))", ("@n", name), ("@p", password));
+            return name;
+        }
+
+        /// <summary>
         /// 以某个会员的身份登录(Dd_userExit.ashx?type=login)
         /// </summary>
         public Task<string> SignIn(long userId, string name, string check = "false")
