@@ -13,7 +13,7 @@ export MONO_IOMAP=all
 
 install() {
     local missing=""
-    for pair in apache2:apache2 mod-mono-server4:mono-apache-server4 mcs:mono-devel mariadbd:mariadb-server; do
+    for pair in curl:curl apache2:apache2 mod-mono-server4:mono-apache-server4 mcs:mono-devel mariadbd:mariadb-server; do
         command -v "${pair%%:*}" >/dev/null || missing="$missing ${pair##*:}"
     done
     [ -e /usr/lib/apache2/modules/mod_mono.so ] || missing="$missing libapache2-mod-mono"
