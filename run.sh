@@ -30,7 +30,7 @@ stop() {
     [ -f "$RUN/mono.pid" ] && kill "$(cat "$RUN/mono.pid")" 2>/dev/null || true
     [ -f "$RUN/mariadb.pid" ] && kill "$(cat "$RUN/mariadb.pid")" 2>/dev/null || true
     for i in $(seq 1 30); do
-        pgrep -f "mariadbd.*$DATA" >/dev/null || pgrep -f "applications /:$ROOT/src" >/dev/null || break
+        pgrep -f "mariadbd.*$DATA" >/dev/null || pgrep -f "applications /:$ROOT/src" >/dev/null || pgrep -f "MIMETIX_ROOT $ROOT " >/dev/null || break
         sleep 0.5
     done
     rm -f "$RUN"/*.pid
