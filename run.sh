@@ -26,9 +26,9 @@ install() {
 }
 
 stop() {
-    [ -f "$RUN/apache.pid" ] && kill "$(cat "$RUN/apache.pid")" 2>/dev/null || true
-    [ -f "$RUN/mono.pid" ] && kill "$(cat "$RUN/mono.pid")" 2>/dev/null || true
-    [ -f "$RUN/mariadb.pid" ] && kill "$(cat "$RUN/mariadb.pid")" 2>/dev/null || true
+    for name in apache mono mariadb; do
+        [ -f "$RUN/$name.pid" ] && kill "$(cat "$RUN/$name.pid")" 2>/dev/null || true
+    done
     for i in $(seq 1 30); do
         pgrep -f "mariadbd.*$DATA" >/dev/null || pgrep -f "applications /:$ROOT/src" >/dev/null || pgrep -f "MIMETIX_ROOT $ROOT " >/dev/null || break
         sleep 0.5

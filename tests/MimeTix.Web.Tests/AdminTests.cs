@@ -13,11 +13,6 @@ namespace MimeTix.Web.Tests
     /// </summary>
     public class AdminTests
     {
-        private static long AddRow(string sql, params (string, object)[] parameters)
-        {
-            return Convert.ToInt64(Site.Scalar(sql + ";select last_insert_id()", parameters));
-        }
-
         private static async Task<Site> Admin()
         {
             var site = new Site();
@@ -83,10 +78,10 @@ namespace MimeTix.Web.Tests
         public async Task EachListFindsARowByBloggerName(string page, string seed, string shown, string link)
         {
             var other = Site.AddUser(Site.Unique("other"));
-            AddRow(seed, ("@u", other), ("@m", "not me"));
+            Site.AddRow(seed, ("@u", other), ("@m", "not me"));
             var blogger = Site.Unique("who");
             var id = Site.AddUser(blogger);
-            var key = AddRow(seed, ("@u", id), ("@m", "mark"));
+            var key = Site.AddRow(seed, ("@u", id), ("@m", "mark"));
             if (page == "User_recycle")
             {
                 key = id;
@@ -109,7 +104,7 @@ namespace MimeTix.Web.Tests
             var id = Site.AddUser(blogger);
             foreach (var (day, delete) in new[] { ("2001-02-03 10:00:00", 0), ("2001-02-05 10:00:00", 0), ("2001-02-03 11:00:00", 1), ("2001-02-05 11:00:00", 1) })
             {
-                AddRow("insert into dd_reply(Reply_UserID,Reply_Content,Reply_Datetime,Reply_Delete) values(@u,'r',@d,@x)", ("@u", id), ("@d", day), ("@x", delete));
+                Site.AddRow("insert into dd_reply(Reply_UserID,Reply_Content,Reply_Datetime,Reply_Delete) values(@u,'r',@d,@x)", ("@u", id), ("@d", day), ("@x", delete));
             }
             var site = await Admin();
             foreach (var page in new[] { "/Admin/Admin_reply_manage.aspx", "/Admin/admin_after_sentlist.aspx" })
@@ -126,7 +121,7 @@ namespace MimeTix.Web.Tests
             var id = Site.AddUser(blogger);
             for (int i = 0; i < 12; i++)
             {
-                AddRow("insert into dd_picture(User_ID,Picture_Discription) values(@u,'p')", ("@u", id));
+                Site.AddRow("insert into dd_picture(User_ID,Picture_Discription) values(@u,'p')", ("@u", id));
             }
             var site = await Admin();
             var first = await Search(site, "/Admin/Admin_picture_manage.aspx", blogger);
@@ -141,8 +136,8 @@ namespace MimeTix.Web.Tests
         public async Task BatchVerifyUnverifyAndDelete()
         {
             var id = Site.AddUser(Site.Unique("batch"));
-            var a = AddRow("insert into dd_video(User_ID) values(@u)", ("@u", id));
-            var b = AddRow("insert into dd_video(User_ID) values(@u)", ("@u", id));
+            var a = Site.AddRow("insert into dd_video(User_ID) values(@u)", ("@u", id));
+            var b = Site.AddRow("insert into dd_video(User_ID) values(@u)", ("@u", id));
             var keys = a + "," + b;
             var site = await Admin();
             foreach (var (operate, column, value) in new[] { ("activate", "Video_Verify", 1), ("quxiaosh", "Video_Verify", 0), ("delete", "Video_Delete", 1) })
@@ -158,7 +153,7 @@ namespace MimeTix.Web.Tests
         public async Task RecycleBinRestoresOneOrManyAndDeletesForGood()
         {
             var id = Site.AddUser(Site.Unique("bin"));
-            var texts = Enumerable.Range(0, 4).Select(i => AddRow("insert into dd_text(User_ID,Text_Title,Text_Delete) values(@u,'t',1)", ("@u", id))).ToArray();
+            var texts = Enumerable.Range(0, 4).Select(i => Site.AddRow("insert into dd_text(User_ID,Text_Title,Text_Delete) values(@u,'t',1)", ("@u", id))).ToArray();
             var site = await Admin();
             await site.Get("/Admin/admin_text_recycle.aspx?action=renew&text_id=" + texts[0]);
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select Text_Delete from dd_text where Text_ID=@i", ("@i", texts[0]))));
@@ -184,8 +179,8 @@ namespace MimeTix.Web.Tests
                 File.WriteAllText(Site.Root + "/src" + file, "x");
             }
             var id = Site.AddUser(Site.Unique("pbin"));
-            var restored = AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,@a,1)", ("@u", id), ("@a", dir + "|a.png|"));
-            var gone = AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,'x|y|',1)", ("@u", id));
+            var restored = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,@a,1)", ("@u", id), ("@a", dir + "|a.png|"));
+            var gone = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,'x|y|',1)", ("@u", id));
             var site = await Admin();
             var page = await site.Get("/Admin/admin_picturelist.aspx?action=renew&picture_id=" + restored);
             await site.PostBack("/Admin/admin_picturelist.aspx?action=renew&picture_id=" + restored, page, ("primarykey", gone.ToString()), ("operate", "delete"), ("btnEdit", "确定"));
@@ -198,7 +193,7 @@ namespace MimeTix.Web.Tests
         {
             var blogger = Site.Unique("re");
             var id = Site.AddUser(blogger);
-            var reply = AddRow("insert into dd_reply(Reply_UserID,Reply_Type,Reply_Content,Reply_Verify) values(@u,1,'old words',1)", ("@u", id));
+            var reply = Site.AddRow("insert into dd_reply(Reply_UserID,Reply_Type,Reply_Content,Reply_Verify) values(@u,1,'old words',1)", ("@u", id));
             var site = await Admin();
             var url = "/Admin/Admin_reply_edit.aspx?action=edit&reply_id=" + reply + "&reply_userid=" + id + "&reply_type=1";
             var page = await site.Get(url);
@@ -221,7 +216,7 @@ namespace MimeTix.Web.Tests
                 File.WriteAllText(Site.Root + "/src" + file, "x");
             }
             var id = Site.AddUser(Site.Unique("pe"));
-            var picture = AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Discription,Picture_Tag) values(@u,@a,'two','t')", ("@u", id), ("@a", dir + "|a.png|b.png|"));
+            var picture = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Discription,Picture_Tag) values(@u,@a,'two','t')", ("@u", id), ("@a", dir + "|a.png|b.png|"));
             var site = await Admin();
             var url = "/Admin/Admin_picture_edit.aspx?action=edit&picture_id=" + picture + "&user_name=pe";
             var page = await site.Get(url);
@@ -242,7 +237,7 @@ namespace MimeTix.Web.Tests
         public async Task VideoEditRefusesEmptyContentAndSaves()
         {
             var id = Site.AddUser(Site.Unique("ve"));
-            var video = AddRow("insert into dd_video(User_ID,Video_Address,Video_Description,Video_Tag) values(@u,'http://v.example/1','old','t')", ("@u", id));
+            var video = Site.AddRow("insert into dd_video(User_ID,Video_Address,Video_Description,Video_Tag) values(@u,'http://v.example/1','old','t')", ("@u", id));
             var site = await Admin();
             var url = "/Admin/Admin_radio_edit.aspx?action=edit&video_id=" + video + "&user_name=ve";
             var page = await site.Get(url);

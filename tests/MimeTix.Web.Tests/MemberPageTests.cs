@@ -16,11 +16,6 @@ namespace MimeTix.Web.Tests
     {
         private const string YoukuUrl = "http://v.youku.com/v_show/id_XNjAwMDAwMDAw.html";
 
-        private static long AddRow(string sql, params (string, object)[] parameters)
-        {
-            return Convert.ToInt64(Site.Scalar(sql + ";select last_insert_id()", parameters));
-        }
-
         [Fact]
         public async Task HomeAndSettingsShowTheMemberAndSendVisitorsToLogin()
         {
@@ -33,9 +28,9 @@ namespace MimeTix.Web.Tests
             }
 
             var id = Site.AddUser(Site.Unique("home"));
-            AddRow("insert into dd_reply(Reply_UserID,Reply_Content) values(@u,'a')", ("@u", id));
-            AddRow("insert into dd_reply(Reply_UserID,Reply_Content) values(@u,'b')", ("@u", id));
-            AddRow("insert into dd_reply(Reply_UserID,Reply_Content,Reply_Delete) values(@u,'c',1)", ("@u", id));
+            Site.AddRow("insert into dd_reply(Reply_UserID,Reply_Content) values(@u,'a')", ("@u", id));
+            Site.AddRow("insert into dd_reply(Reply_UserID,Reply_Content) values(@u,'b')", ("@u", id));
+            Site.AddRow("insert into dd_reply(Reply_UserID,Reply_Content,Reply_Delete) values(@u,'c',1)", ("@u", id));
             var member = new Site();
             await member.SignIn(id, "dora");
             var home = await member.Get("/Web/dd_private_index.aspx");
@@ -47,7 +42,7 @@ namespace MimeTix.Web.Tests
         [Fact]
         public async Task TextEditorLoadsTheChosenTextForEditAndReship()
         {
-            var textId = AddRow("insert into dd_text(User_ID,Text_Title,Text_Content,Text_Tag,Text_OriginId) values(3,'Old title','Old body','oldtag',3)");
+            var textId = Site.AddRow("insert into dd_text(User_ID,Text_Title,Text_Content,Text_Tag,Text_OriginId) values(3,'Old title','Old body','oldtag',3)");
             var site = new Site();
             await site.SignIn(4, "eve");
             Assert.Contains("发布文字", await site.Get("/Web/Dd_text.aspx"));
@@ -195,8 +190,8 @@ namespace MimeTix.Web.Tests
         {
             var label = Site.Unique("hot");
             var id = Site.AddUser(Site.Unique("star"), "/UpLoadImage/head/star.png");
-            AddRow("insert into dd_text(User_ID,Text_Tag,Text_Fever) values(@u,@l,8500)", ("@u", id), ("@l", label));
-            AddRow("insert into dd_music(User_ID,Music_Tag,Music_Fever) values(@u,@l,1200)", ("@u", id), ("@l", label));
+            Site.AddRow("insert into dd_text(User_ID,Text_Tag,Text_Fever) values(@u,@l,8500)", ("@u", id), ("@l", label));
+            Site.AddRow("insert into dd_music(User_ID,Music_Tag,Music_Fever) values(@u,@l,1200)", ("@u", id), ("@l", label));
             var site = new Site();
             await site.SignIn(id, "star");
             var page = await site.Get("/Web/Dd_discover/Dd_FerverTag.aspx");

@@ -122,12 +122,20 @@ namespace MimeTix.Web.Tests
         }
 
         /// <summary>
+        /// 插入一行，返回新编号
+        /// </summary>
+        public static long AddRow(string sql, params (string, object)[] parameters)
+        {
+            return System.Convert.ToInt64(Scalar(sql + ";select last_insert_id()", parameters));
+        }
+
+        /// <summary>
         /// 新建一个会员，返回编号
         /// </summary>
         public static long AddUser(string blogName, string headPhoto = "")
         {
-            return System.Convert.ToInt64(Scalar("insert into dd_user(User_BlogName,User_Email,User_HeadPhoto) values(@n,@e,@h);select last_insert_id()",
-                ("@n", blogName), ("@e", blogName + "@mail.example"), ("@h", headPhoto)));
+            return AddRow("insert into dd_user(User_BlogName,User_Email,User_HeadPhoto) values(@n,@e,@h)",
+                ("@n", blogName), ("@e", blogName + "@mail.example"), ("@h", headPhoto));
         }
 
         /// <summary>
