@@ -42,11 +42,11 @@ namespace MimeTix.Web.Admin
             txtType.Text = GetTypeByValue();
             if (model.Reply_Verify == 0 && model.Reply_Verify != null)
             {
-                rbtVerity1.Checked = true;
+                rbtVerity2.Checked = true;
             }
             else
             {
-                rbtVerity2.Checked = true;
+                rbtVerity1.Checked = true;
 
             }
             rbtdelete2.Checked = true;

@@ -204,6 +204,17 @@ namespace MimeTix.Web.Tests
             Assert.Contains("修改成功", saved);
             Assert.Equal("new words", Site.Scalar("select Reply_Content from dd_reply where Reply_ID=@i", ("@i", reply)));
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select Reply_Verify from dd_reply where Reply_ID=@i", ("@i", reply))));
+
+            // 不动审核按钮直接保存，审核状态不变
+            foreach (var verify in new[] { 0, 1 })
+            {
+                var other = Site.AddRow("insert into dd_reply(Reply_UserID,Reply_Type,Reply_Content,Reply_Verify) values(@u,1,'words',@v)", ("@u", id), ("@v", verify));
+                var otherUrl = "/Admin/Admin_reply_edit.aspx?action=edit&reply_id=" + other + "&reply_userid=" + id + "&reply_type=1";
+                var form = await site.Get(otherUrl);
+                var ticked = Regex.Match(form, "name=\"verify\" value=\"(\\w+)\" checked").Groups[1].Value;
+                await site.PostBack(otherUrl, form, ("txtContent", "words"), ("delete", "rbtdelete2"), ("verify", ticked), ("btnSubmit", "保存"));
+                Assert.Equal(verify, Convert.ToInt32(Site.Scalar("select Reply_Verify from dd_reply where Reply_ID=@i", ("@i", other))));
+            }
         }
 
         [Fact]

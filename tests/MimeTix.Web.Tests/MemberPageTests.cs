@@ -178,7 +178,9 @@ namespace MimeTix.Web.Tests
         {
             var id = Site.AddUser(Site.Unique("act"));
             var site = new Site();
-            Assert.Contains("激活成功！", await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + id));
+            var first = await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + id);
+            Assert.Contains("激活成功！", first);
+            Assert.DoesNotContain("您已使用过该链接或激活链接已过期！", first);
             Assert.Equal(1, Convert.ToInt32(Site.Scalar("select User_ActivCondition from dd_user where User_ID=@i", ("@i", id))));
             var again = await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + id);
             Assert.DoesNotContain("激活成功！", again);

@@ -24,11 +24,6 @@ namespace MimeTix.Web.Web.Dd_Eamil_active
                 {
                     ActiveUser(Fetch.Get("userguid"), "/Dd_login.aspx", Fetch.Get("time"));
                 }
-
-                if (Fetch.Get("userguid") != "")
-                {
-                    ActiveUser(Fetch.Get("userguid"), "/Dd_login.aspx", Fetch.Get("time"));
-                }
             }
 
         }
