@@ -25,7 +25,7 @@ namespace IxdeVia.Web.Admin
 
         protected void bt_login_Click(object sender, EventArgs e)
         {
-            if (txtValidateNum.Text == Session["validateNum"].ToString())
+            if (Session["validateNum"] != null && txtValidateNum.Text == Session["validateNum"].ToString())
             {
                 Session.Clear();
                 string txt_name = txtUsername.Text.Trim();

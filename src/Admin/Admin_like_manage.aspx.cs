@@ -25,7 +25,7 @@ namespace MimeTix.Web.Admin
         public void DataBindRepeaterList()
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["like_search"]);
 
             string WhereStr = "like_delete = 0";
 
@@ -34,7 +34,7 @@ namespace MimeTix.Web.Admin
                 if (DropSelect.SelectedValue == "like_userid")
                 {
 
-                    WhereStr = WhereStr + "and like_userid like '%" + GetIDByName()+"%'";
+                    WhereStr = WhereStr + "and like_userid = '" + GetIDByName() + "'";
                 }
                 else
                 {
@@ -42,15 +42,16 @@ namespace MimeTix.Web.Admin
                 }
 
             }
-            if (selectstart.Value != "" && selectend.Value != "")
+            DateTime startDate, endDate;
+            if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
             {
-                if (Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
+                if (startDate == endDate)
                 {
-                    WhereStr = WhereStr + "and CONVERT(varchar(30),like_datetime,120) like '%" + selectstart.Value.ToString() + "%'";
+                    WhereStr = WhereStr + "and CONVERT(varchar(30),like_datetime,120) like '%" + startDate.ToString("yyyy-MM-dd") + "%'";
                 }
                 else
                 {
-                    WhereStr = WhereStr + "and like_datetime between'" + selectstart.Value.ToString() + "'and'" + selectend.Value.ToString() + "'";
+                    WhereStr = WhereStr + "and like_datetime between'" + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "'and'" + (endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate).ToString("yyyy-MM-dd HH:mm:ss") + "'";
 
                 }
             }
@@ -122,7 +123,7 @@ namespace MimeTix.Web.Admin
         }
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value; 
+            Session["like_search"] = txtSearch.Value; 
             DataBindRepeaterList();
         }
         protected void btnEdit_Click(object sender, EventArgs e)

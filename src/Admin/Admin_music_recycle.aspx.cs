@@ -41,28 +41,29 @@ namespace MimeTix.Web.Admin
         public void DataBindRepeaterList()
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["music_recycle_search"]);
             string condition = "music_delete = 1";
             if (txtSearch.Value != "")
             {
                 if (DropSelect.SelectedValue == "user_id")
                 {
-                    condition = condition + "and user_id like'%" + GetIDByName().Replace("'", "''") + "%'";
+                    condition = condition + "and user_id = '" + GetIDByName().Replace("'", "''") + "'";
                 }
                 else
                 {
                     condition = condition + " and " + DropSelect.SelectedValue + " like '%" + txtSearch.Value.Replace("'", "''") + "%'";
                 }
             }
-            if (selectstart.Value != "" && selectend.Value != "")
+            DateTime startDate, endDate;
+            if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
             {
-                if (Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
+                if (startDate == endDate)
                 {
-                    condition = condition + "and CONVERT(varchar(30),music_datetime,120) like '%" + selectstart.Value.ToString().Replace("'", "''") + "%'";
+                    condition = condition + "and CONVERT(varchar(30),music_datetime,120) like '%" + startDate.ToString("yyyy-MM-dd") + "%'";
                 }
                 else
                 {
-                    condition = condition + "and music_datetime between'" + selectstart.Value.ToString().Replace("'", "''") + "'and'" + selectend.Value.ToString().Replace("'", "''") + "'";
+                    condition = condition + "and music_datetime between'" + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "'and'" + (endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate).ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 }
             }
             int size = pagelist.PageSize;
@@ -117,7 +118,7 @@ namespace MimeTix.Web.Admin
         //搜索按钮函数
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["music_recycle_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
         //还原和彻底删除操作

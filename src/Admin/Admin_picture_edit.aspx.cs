@@ -44,7 +44,8 @@ namespace MimeTix.Web.Admin
                         string delete_path = Server.MapPath("/") + name;
                         string[] strNames = name.Split('/');
                         string drawing_path = Server.MapPath("/") + strNames[1] + "/UploadPictures/" + strNames[3] + "/" + strNames[4] + "/" + strNames[5];
-                        if (File.Exists(delete_path))
+                        string upload_path = Server.MapPath("/UpLoadImage") + Path.DirectorySeparatorChar;
+                        if (File.Exists(delete_path) && Path.GetFullPath(delete_path).StartsWith(upload_path) && Path.GetFullPath(drawing_path).StartsWith(upload_path))
                         {
                             File.Delete(delete_path); //删除原始路径
                             File.Delete(drawing_path); //删除截图路径

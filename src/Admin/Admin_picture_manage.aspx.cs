@@ -24,28 +24,29 @@ namespace MimeTix.Web.Admin
         public void DataBindRepeaterList()
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["picture_search"]);
             string WhereStr = "picture_delete = 0";
             if (txtSearch.Value != "")
             {
                 if (DropSelect.SelectedValue == "user_id")
                 {
-                    WhereStr = WhereStr + "and user_id like'%" + GetIDByName() + "%'";
+                    WhereStr = WhereStr + "and user_id = '" + GetIDByName() + "'";
                 }
                 else
                 {
                     WhereStr = WhereStr + " and " + DropSelect.SelectedValue + " like '%" + txtSearch.Value.Replace("'", "''") + "%'";
                 }
             }
-            if (selectstart.Value != "" && selectend.Value != "")
+            DateTime startDate, endDate;
+            if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
             {
-                if (Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
+                if (startDate == endDate)
                 {
-                    WhereStr = WhereStr + "and CONVERT(varchar(30),picture_datetime,120) like '%" + selectstart.Value.ToString() + "%'";
+                    WhereStr = WhereStr + "and CONVERT(varchar(30),picture_datetime,120) like '%" + startDate.ToString("yyyy-MM-dd") + "%'";
                 }
                 else
                 {
-                    WhereStr = WhereStr + "and picture_datetime between'" + selectstart.Value.ToString() + "'and'" + selectend.Value.ToString() + "'";
+                    WhereStr = WhereStr + "and picture_datetime between'" + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "'and'" + (endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate).ToString("yyyy-MM-dd HH:mm:ss") + "'";
 
                 }
             }
@@ -103,7 +104,7 @@ namespace MimeTix.Web.Admin
         }
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value; 
+            Session["picture_search"] = txtSearch.Value; 
             DataBindRepeaterList();
         }
         protected void btnEdit_Click(object sender, EventArgs e)

@@ -27,13 +27,13 @@ namespace MimeTix.Web.Admin
         public void DataBindRepeaterList()
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["reply_search"]);
             string condition = "reply_delete = 0";
             if (txtSearch.Value != "")
             {
                 if (DropSelect.SelectedValue == "reply_userid")
                 {
-                    condition = condition + "and reply_userid like '%" + GetIDByName().Replace("'", "''") + "%'";
+                    condition = condition + "and reply_userid = '" + GetIDByName().Replace("'", "''") + "'";
                 }
                 else
                 {
@@ -41,15 +41,16 @@ namespace MimeTix.Web.Admin
 
                 }
             }
-            if (selectstart.Value != "" && selectend.Value != "")
+            DateTime startDate, endDate;
+            if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
             {
-                if (Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
+                if (startDate == endDate)
                 {
-                    condition = condition + "and CONVERT(varchar(30),reply_datetime,120) like '%" + selectstart.Value.ToString().Replace("'", "''") + "%'";
+                    condition = condition + "and CONVERT(varchar(30),reply_datetime,120) like '%" + startDate.ToString("yyyy-MM-dd") + "%'";
                 }
                 else
                 {
-                    condition = condition + "and reply_datetime between'" + selectstart.Value.ToString().Replace("'", "''") + "'and'" + selectend.Value.ToString().Replace("'", "''") + "'";
+                    condition = condition + "and reply_datetime between'" + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "'and'" + (endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate).ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 }
             }
 
@@ -139,7 +140,7 @@ namespace MimeTix.Web.Admin
         //搜索按钮函数
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["reply_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
         //修改和删除操作

@@ -41,22 +41,23 @@ namespace MimeTix.Web.Admin
         public void DataBindRepeaterList()
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);               //选择查询字段返回
-            txtSearch.Value = Convert.ToString(Session["search"]);                            //搜索输入的关键字返回
+            txtSearch.Value = Convert.ToString(Session["user_recycle_search"]);                            //搜索输入的关键字返回
             string strWhere = "user_delete = 1";
             if (txtSearch.Value != "" && DropSelect.Items.FindByValue(DropSelect.SelectedValue) != null) //如果有搜索就添加两个条件
             {
                 strWhere = strWhere + " and " + DropSelect.SelectedValue + " like '%" + txtSearch.Value.Replace("'", "''") + "%'";
 
             }
-            if (selectstart.Value != "" && selectend.Value != "")                               //如果选中时间也添加时间查询
+            DateTime startDate, endDate;
+            if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))                               //如果选中时间也添加时间查询
             {
-                if (Convert.ToDateTime(selectstart.Value) ==Convert.ToDateTime(selectend.Value))
+                if (startDate == endDate)
                 {
-                    strWhere = strWhere + "and CONVERT(varchar(30),user_datetime,120) like '%" + selectstart.Value.ToString().Replace("'", "''") + "%'";
+                    strWhere = strWhere + "and CONVERT(varchar(30),user_datetime,120) like '%" + startDate.ToString("yyyy-MM-dd") + "%'";
                 }
                 else
                 {
-                    strWhere = strWhere + "and user_datetime between'" + selectstart.Value.ToString().Replace("'", "''") + "'and'" + selectend.Value.ToString().Replace("'", "''") + "'";
+                    strWhere = strWhere + "and user_datetime between'" + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "'and'" + (endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate).ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 }
 
             }
@@ -121,7 +122,7 @@ namespace MimeTix.Web.Admin
         }
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;                        //输入搜索绑定
+            Session["user_recycle_search"] = txtSearch.Value;                        //输入搜索绑定
             DataBindRepeaterList();
         }
 

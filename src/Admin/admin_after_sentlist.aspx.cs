@@ -50,7 +50,7 @@ namespace MimeTix.Web.Admin
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
 
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["reply_recycle_search"]);
 
             string str = "reply_delete = 1";
 
@@ -58,7 +58,7 @@ namespace MimeTix.Web.Admin
             {
                 if (DropSelect.SelectedValue == "reply_userid")
                 {
-                    str += "and reply_userid like'%" + GetIDByName() + "%'";
+                    str += "and reply_userid = '" + GetIDByName() + "'";
                 }
                 else
                 {
@@ -66,17 +66,16 @@ namespace MimeTix.Web.Admin
                 }
             }
           
-          if (selectstart.Value != "" && selectend.Value != "")
+          DateTime startDate, endDate;
+          if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
            {
-                DateTime startDate = Convert.ToDateTime(selectstart.Value);
-                DateTime endDate = Convert.ToDateTime(selectend.Value);
                 if (startDate == endDate)
              {
                      str += "and CONVERT(varchar(30),reply_datetime,120) like '%" + FormatDateValue(startDate) + "%'";
                   }
                else
               {
-                   str += "and reply_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate) + "'";
+                   str += "and reply_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate) + "'";
                  }
          }
             int _pagesize = pagelist.PageSize;
@@ -171,7 +170,7 @@ namespace MimeTix.Web.Admin
         #region 搜索
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["reply_recycle_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
         #endregion

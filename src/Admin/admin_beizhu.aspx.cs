@@ -34,13 +34,13 @@ namespace MimeTix.Web.Admin
             string str = "link_delete = 0";
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
 
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["link_search"]);
 
             if(txtSearch.Value!="")
             {
                 if (DropSelect.SelectedValue == "user_id")
                 {
-                    str += "and user_id like'%" + GetIDByName() + "%'";
+                    str += "and user_id = '" + GetIDByName() + "'";
                 }
                 else
                 {
@@ -50,17 +50,16 @@ namespace MimeTix.Web.Admin
                 }
             }
           
-          if (selectstart.Value != "" && selectend.Value != "")
+          DateTime startDate, endDate;
+          if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
            {
-                DateTime startDate = Convert.ToDateTime(selectstart.Value);
-                DateTime endDate = Convert.ToDateTime(selectend.Value);
                 if (startDate == endDate)
              {
                      str += "and CONVERT(varchar(30),link_datetime,120) like '%" + FormatDateValue(startDate) + "%'";
                   }
                else
               {
-                   str += "and link_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate) + "'";
+                   str += "and link_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate) + "'";
                  }
          }
             int _pagesize = pagelist.PageSize;
@@ -146,7 +145,7 @@ namespace MimeTix.Web.Admin
         #region 搜索
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["link_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
         #endregion

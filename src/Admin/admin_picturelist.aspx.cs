@@ -48,7 +48,7 @@ namespace MimeTix.Web.Admin
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
 
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["picture_recycle_search"]);
 
             string str = "picture_delete = 1";
 
@@ -56,7 +56,7 @@ namespace MimeTix.Web.Admin
             {
                 if (DropSelect.SelectedValue == "user_id")
                 {
-                    str += "and user_id like'%" + GetIDByName() + "%'";
+                    str += "and user_id = '" + GetIDByName() + "'";
                 }
                 else
                 {
@@ -66,17 +66,16 @@ namespace MimeTix.Web.Admin
                 }
             }
           
-          if (selectstart.Value != "" && selectend.Value != "")
+          DateTime startDate, endDate;
+          if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
            {
-                DateTime startDate = Convert.ToDateTime(selectstart.Value);
-                DateTime endDate = Convert.ToDateTime(selectend.Value);
                 if (startDate == endDate)
              {
                      str += "and CONVERT(varchar(30),picture_datetime,120) like '%" + FormatDateValue(startDate) + "%'";
                   }
                else
               {
-                   str += "and picture_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate) + "'";
+                   str += "and picture_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate) + "'";
                  }
          }
             int _pagesize = pagelist.PageSize;
@@ -107,16 +106,19 @@ namespace MimeTix.Web.Admin
                 }
                 if (delete.Checked) 
                 {
-                    //彻底删除图片 删除服务器上图片文件
-                    string str = Session["pic_address"].ToString();
-                    string[] str_addre = str.Split('|');
-                    //获得图片链接的最前边的那个路径字符串
-                    string[] str_value = str_addre[0].Split('/');
-                    //遍历地址数组 删除每个地址对应的文件
-                    for (int i = 0; i < str_addre.Length - 2; i++)
+                    //彻底删除图片 删除服务器上每张选中图片的文件
+                    foreach (string id in Fetch.Post("primarykey").Split(','))
                     {
-                        GetCommand.DeleImage.image_server_del(str_addre[0], str_addre[i + 1]);
-                        GetCommand.DeleImage.image_server_del("/" + str_value[1] + "/UploadPictures/" + str_value[3] + "/" + str_value[4], str_addre[i + 1]);
+                        string str = bll.GetModel(int.Parse(id)).Picture_Address;
+                        string[] str_addre = str.Split('|');
+                        //获得图片链接的最前边的那个路径字符串
+                        string[] str_value = str_addre[0].Split('/');
+                        //遍历地址数组 删除每个地址对应的文件
+                        for (int i = 0; i < str_addre.Length - 2; i++)
+                        {
+                            GetCommand.DeleImage.image_server_del(str_addre[0], str_addre[i + 1]);
+                            GetCommand.DeleImage.image_server_del("/" + str_value[1] + "/UploadPictures/" + str_value[3] + "/" + str_value[4], str_addre[i + 1]);
+                        }
                     }
                     //删除数据库中图片链接信息
                     DbHelperSQL.ExecuteSql("delete from dd_picture where picture_id in (" + str_name + ")");
@@ -173,7 +175,7 @@ namespace MimeTix.Web.Admin
         #region 搜索
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["picture_recycle_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
         #endregion

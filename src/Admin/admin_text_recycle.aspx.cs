@@ -47,7 +47,7 @@ namespace MimeTix.Web.Admin
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
 
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["text_recycle_search"]);
 
             string str = "text_delete = 1";
 
@@ -55,7 +55,7 @@ namespace MimeTix.Web.Admin
             {
                 if (DropSelect.SelectedValue == "user_id")
                 {
-                    str += "and user_id like '%" + GetIDByName() + "%'";
+                    str += "and user_id = '" + GetIDByName() + "'";
                 }
                 else
                 {
@@ -65,17 +65,16 @@ namespace MimeTix.Web.Admin
                 }
             }
           
-          if (selectstart.Value != "" && selectend.Value != "")
+          DateTime startDate, endDate;
+          if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
            {
-                DateTime startDate = Convert.ToDateTime(selectstart.Value);
-                DateTime endDate = Convert.ToDateTime(selectend.Value);
                 if (startDate == endDate)
              {
                      str += "and CONVERT(varchar(30),text_datetime,120) like '%" + FormatDateValue(startDate) + "%'";
                   }
                else
               {
-                   str += "and text_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate) + "'";
+                   str += "and text_datetime between'" + FormatDateValue(startDate) + "'and'" + FormatDateValue(endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate) + "'";
                  }
          }
             int _pagesize = pagelist.PageSize;
@@ -156,7 +155,7 @@ namespace MimeTix.Web.Admin
         #region 搜索
         protected void btnSearch_Click(object sender, EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["text_recycle_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
         #endregion

@@ -40,28 +40,29 @@ namespace MimeTix.Web.Admin
         public void DataBindRepeaterList()
         {
             DropSelect.SelectedValue = Convert.ToString(Session["selectvalue"]);
-            txtSearch.Value = Convert.ToString(Session["search"]);
+            txtSearch.Value = Convert.ToString(Session["suggest_recycle_search"]);
             string where = "suggest_delete = 1";
             if (txtSearch.Value != "")
             {
                 if (DropSelect.SelectedValue == "user_id")
                 {
-                    where += "and user_id like '%" + GetIDByName().ToString().Replace("'", "''") + "%'";
+                    where += "and user_id = '" + GetIDByName().ToString().Replace("'", "''") + "'";
                 }
                 else
                 {
                     where += " and " + DropSelect.SelectedValue + " like '%" + txtSearch.Value.Replace("'", "''") + "%'";
                 }
             }
-            if (selectstart.Value!="" &&selectend.Value!="")
+            DateTime startDate, endDate;
+            if (DateTime.TryParse(selectstart.Value, out startDate) && DateTime.TryParse(selectend.Value, out endDate))
             {
-                if( Convert.ToDateTime(selectstart.Value) == Convert.ToDateTime(selectend.Value))
+                if( startDate == endDate)
                 {
-                    where += "and CONVERT(varchar(30),suggest_datetime,120) like '%" + selectstart.Value.ToString().Replace("'", "''") + "%'";
+                    where += "and CONVERT(varchar(30),suggest_datetime,120) like '%" + startDate.ToString("yyyy-MM-dd") + "%'";
                 }
                 else
                 {
-                    where+="and suggest_datetime between'"+selectstart.Value.ToString().Replace("'", "''")+"'and'"+selectend.Value.ToString().Replace("'", "''")+"'";
+                    where+="and suggest_datetime between'" + startDate.ToString("yyyy-MM-dd HH:mm:ss") + "'and'" + (endDate.TimeOfDay == TimeSpan.Zero ? endDate.AddDays(1).AddSeconds(-1) : endDate).ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 }
             }
             int pageSize = pagelist.PageSize;
@@ -131,7 +132,7 @@ namespace MimeTix.Web.Admin
        
         protected void btnSearch_Click(object sender, System.EventArgs e)
         {
-            Session["search"] = txtSearch.Value;
+            Session["suggest_recycle_search"] = txtSearch.Value;
             DataBindRepeaterList();
         }
 

@@ -41,6 +41,8 @@ namespace MimeTix.Web.Tests
         public async Task SignInNeedsCaptchaAndPasswordAndGuardsAdminPages()
         {
             var visitor = new Site();
+            var noCaptcha = await visitor.PostBack("/Admin/Admin_Login.aspx", await visitor.Get("/Admin/Admin_Login.aspx"), ("txtUsername", "a"), ("txtUserpassword", "b"), ("txtValidateNum", ""), ("bt_login", "登录"));
+            Assert.Contains("验证码输入错误", await noCaptcha.Content.ReadAsStringAsync());
             var gate = await visitor.Client.GetAsync("/Admin/Admin_reply_manage.aspx");
             Assert.Equal(HttpStatusCode.Found, gate.StatusCode);
             Assert.EndsWith("/Admin/Admin_Login.aspx", gate.Headers.Location.ToString());
@@ -95,6 +97,7 @@ namespace MimeTix.Web.Tests
             {
                 Assert.Contains(link + key, html);
             }
+            Assert.Equal(0, Rows(await Search(site, "/Admin/" + page + ".aspx", Site.Unique("nobody"))));
         }
 
         [Fact]
@@ -110,7 +113,7 @@ namespace MimeTix.Web.Tests
             foreach (var page in new[] { "/Admin/Admin_reply_manage.aspx", "/Admin/admin_after_sentlist.aspx" })
             {
                 Assert.Equal(1, Rows(await Search(site, page, blogger, "2001-02-03", "2001-02-03")));
-                Assert.Equal(2, Rows(await Search(site, page, blogger, "2001-02-03", "2001-02-06")));
+                Assert.Equal(2, Rows(await Search(site, page, blogger, "2001-02-03", "2001-02-05")));
             }
         }
 
@@ -169,23 +172,25 @@ namespace MimeTix.Web.Tests
         }
 
         [Fact]
-        public async Task PictureBinHardDeleteRemovesTheFilesOfTheRestoredAddress()
+        public async Task PictureBinHardDeleteRemovesTheFilesOfTheChosenPicture()
         {
             var dir = "/UpLoadImage/ThumbnailPictures/200101/" + new Random().Next(10, 99);
-            var files = new[] { dir + "/a.png", dir.Replace("Thumbnail", "Upload") + "/a.png" };
+            var files = new[] { dir + "/a.png", dir.Replace("Thumbnail", "Upload") + "/a.png", dir + "/b.png" };
             foreach (var file in files)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(Site.Root + "/src" + file));
                 File.WriteAllText(Site.Root + "/src" + file, "x");
             }
             var id = Site.AddUser(Site.Unique("pbin"));
-            var restored = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,@a,1)", ("@u", id), ("@a", dir + "|a.png|"));
-            var gone = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,'x|y|',1)", ("@u", id));
+            var restored = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,@a,1)", ("@u", id), ("@a", dir + "|b.png|"));
+            var gone = Site.AddRow("insert into dd_picture(User_ID,Picture_Address,Picture_Delete) values(@u,@a,1)", ("@u", id), ("@a", dir + "|a.png|"));
             var site = await Admin();
             var page = await site.Get("/Admin/admin_picturelist.aspx?action=renew&picture_id=" + restored);
             await site.PostBack("/Admin/admin_picturelist.aspx?action=renew&picture_id=" + restored, page, ("primarykey", gone.ToString()), ("operate", "delete"), ("btnEdit", "确定"));
             Assert.Equal(0L, Site.Scalar("select count(*) from dd_picture where Picture_ID=@i", ("@i", gone)));
-            Assert.All(files, file => Assert.False(File.Exists(Site.Root + "/src" + file)));
+            Assert.False(File.Exists(Site.Root + "/src" + files[0]));
+            Assert.False(File.Exists(Site.Root + "/src" + files[1]));
+            Assert.True(File.Exists(Site.Root + "/src" + files[2]));
         }
 
         [Fact]
