@@ -6,7 +6,7 @@ create table dd_user (
   User_BlogName nvarchar(50) not null default '',
   User_Email nvarchar(50) not null default '',
   User_HeadPhoto nvarchar(200) not null default '',
-  User_Guid varchar(50) not null default '',
+  User_Guid varchar(50) not null default (lower(hex(random_bytes(16)))),
   User_isSet int not null default 0,
   User_ActivCondition int not null default 0,
   User_Delete int not null default 0,

@@ -44,11 +44,12 @@ namespace MimeTix.Web.ashx
                         };
                 arr[0].Value = context.Session["video_mark_ID"].ToString();
                 arr[1].Value = context.Request["radiourl"].ToString();
-                arr[2].Value ="http://player.youku.com/player.php/sid/"+ GetPlayUrl(context, context.Request["radiourl"].ToString()) + "/v.swf&amp;isAutoPlay=true";
+                string video_id = GetPlayUrl(context, context.Request["radiourl"].ToString());
+                arr[2].Value ="http://player.youku.com/player.php/sid/"+ video_id + "/v.swf&amp;isAutoPlay=true";
                 arr[3].Value = context.Request["imageurl"].ToString();
                 arr[4].Value = context.Request["content"].ToString();
                 arr[5].Value = Lable_Prc(context);
-                if(DbHelperSQL.ExecuteSql(url,arr)!=0)
+                if(video_id != "" && DbHelperSQL.ExecuteSql(url,arr)!=0)
                 {
                     context.Response.Write("1");
                     context.Session.Remove("video_mark_ID");
@@ -64,7 +65,7 @@ namespace MimeTix.Web.ashx
                 reprint_model.Reprint_ArticleID = Convert.ToInt32(context.Request["ArticleID"]);
                 reprint_model.Reprint_CopyFrom = Convert.ToInt32(context.Request["CopyFrom"]);
                 reprint_model.Reprint_OriginID = Convert.ToInt32(context.Request["originID"]);
-                reprint_model.Reprint_UserID = Convert.ToInt32(context.Request["userID"]);
+                reprint_model.Reprint_UserID = Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]);
                 reprint_model.Reprint_Count = 0;
                 reprint_model.Reprint_Datetime = DateTime.Now;
                 reprint_model.Reprint_Delete = 0;
@@ -82,8 +83,12 @@ namespace MimeTix.Web.ashx
                     result = reprint_bll.Add(reprint_model);
                     if (result != 0)
                     {
-                        result = 1;
-                        this.Dd_VideoInsert(context);//保存
+                        int reprint_id = result;
+                        result = this.Dd_VideoInsert(context);//保存
+                        if (result != 1)
+                        {
+                            DbHelperSQL.ExecuteSql("delete from Dd_Reprint where Reprint_ID=@ID", new SqlParameter("@ID", reprint_id));
+                        }
                     }
                 }
                 catch
@@ -99,14 +104,18 @@ namespace MimeTix.Web.ashx
         /// <param name="context"></param>
         public string GetPlayUrl(HttpContext context,string url)
         {
-            int id=url.IndexOf("id_", 20, 25);
+            int id=url.IndexOf("id_", Math.Min(20, url.Length), Math.Max(0, Math.Min(25, url.Length - 20)));
             if (id == -1)
             {
-                string html = context.Session["html"].ToString();
-                int ss = html.IndexOf("iku://|video", 25000, 10000);
+                string html = Convert.ToString(context.Session["html"]);
+                int ss = html.Length < 35070 ? -1 : html.IndexOf("iku://|video", 25000, 10000);
+                if (ss == -1)
+                {
+                    return "";
+                }
                 string hs = html.Substring(ss, 70);
                 int is_id = hs.IndexOf("id_", 20, 25);
-                return Video_id(hs,is_id);
+                return is_id == -1 ? "" : Video_id(hs,is_id);
             }
             else
             {
@@ -115,7 +124,7 @@ namespace MimeTix.Web.ashx
         }
         private static string Video_id(string url,int id)
         {
-            string dd=url.Substring(id,21);
+            string dd=url.Substring(id,Math.Min(21, url.Length - id));
             string[] porlyd = dd.Split('.');
             string[] palyd = porlyd[0].Split('_');
             return palyd[1];
@@ -125,8 +134,12 @@ namespace MimeTix.Web.ashx
             string source_url = context.Request["radiourl"].ToString();
             string source_image_url=context.Request["imageurl"].ToString();
             string video_id = GetPlayUrl(context, source_url);
+            if (video_id == "")
+            {
+                return 0;
+            }
             string palyd_iframe_url = "http://player.youku.com/player.php/sid/" + video_id + "/v.swf&amp;isAutoPlay=true";
-            model.User_ID = Convert.ToInt32(context.Request["userID"].ToString());
+            model.User_ID = Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]);
             model.Video_Address =source_url;
             model.Video_Imageurl = source_image_url;
             model.Video_Radiourl = palyd_iframe_url;
@@ -153,8 +166,7 @@ namespace MimeTix.Web.ashx
             }
             catch (Exception)
             {
-
-                context.Response.Write(-1);
+                result = -1;
             }
             return result;
         }

@@ -11,7 +11,7 @@ using ObdeNex.Dd.Model;
 
 namespace MimeTix.Web.ashx
 {
-    public class Dd_music : IHttpHandler
+    public class Dd_music : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
 
         public void ProcessRequest(HttpContext context)
@@ -21,7 +21,7 @@ namespace MimeTix.Web.ashx
                 int i;
                 ObdeNex.Dd.Model.Dd_Music model = new ObdeNex.Dd.Model.Dd_Music();
                 ObdeNex.Dd.BLL.Dd_Music bll = new ObdeNex.Dd.BLL.Dd_Music();
-                model.User_ID = Convert.ToInt32(context.Request.Form["UserID"]);
+                model.User_ID = Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]);
                 model.Music_Address = context.Request.Form["Music_Address"] + "&artist=" + context.Request.Form["artist"] + "&extra=";
                 model.Music_Description = context.Request.Form["Music_Description"];
                 model.Music_Tag = context.Request.Form["Music_Tag"];

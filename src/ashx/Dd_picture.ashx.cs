@@ -80,7 +80,7 @@ namespace MimeTix.Web.ashx
                 reprint_model.Reprint_State = 0;
                 reprint_model.Reprint_type = 1;
                 reprint_model.Reprint_UpDatetime = DateTime.Now;
-                reprint_model.Reprint_UserID = Convert.ToInt32(context.Request["userID"]);
+                reprint_model.Reprint_UserID = Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]);
                 reprint_model.Reprint_Verify = 0;
                 int result = 0;
                 try
@@ -89,14 +89,17 @@ namespace MimeTix.Web.ashx
                     if (result != 0)
                     {
                         result = 1;
-                        this.SaveImageToSql(context);//保存
+                        this.SaveImageToSql(context);//保存，由它写出结果
                     }
                 }
                 catch
                 {
                     result = 0;
                 }
-                context.Response.Write(result);
+                if (result == 0)
+                {
+                    context.Response.Write(result);
+                }
             }
             else if(context.Request["type"] == "imge_url")
             {
@@ -181,6 +184,12 @@ namespace MimeTix.Web.ashx
             string fileName = System.IO.Path.GetFileName(postedFile.FileName.ToString());//获取文件名
             string extension;//扩展名
             string fileSize = System.IO.Path.GetFileName(postedFile.ContentLength.ToString());//文件大小
+            //只收图片
+            if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(System.IO.Path.GetExtension(fileName).ToLower()))
+            {
+                context.Response.Write(fileName + "上传失败");
+                return;
+            }
             //判断存放文件是否为空
             if (fileName != "")
             {
@@ -245,7 +254,7 @@ namespace MimeTix.Web.ashx
             string lable=context.Request.Params["lable"].ToString();
             string check=context.Request.Params["check"].ToString();
             string address_url = context.Request.Params["address_url"].ToString();
-            model.User_ID = Convert.ToInt32(context.Request.Params["userID"].ToString());
+            model.User_ID = Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]);
             model.Picture_Address =address_url;
             model.Picture_Discription = content;
             model.Picture_Tag = lable;
@@ -281,7 +290,7 @@ namespace MimeTix.Web.ashx
         #region 创建小图(获取随机生产的文件名)
         public static string GetFileName()
         {
-            Random ran = new Random();
+            Random ran = new Random(Guid.NewGuid().GetHashCode());
             System.Text.StringBuilder fileName = new System.Text.StringBuilder();
             fileName.Append(DateTime.Now.ToString("yyMMddHHmmssff"));
             fileName.Append(ran.Next(0, 9999).ToString());

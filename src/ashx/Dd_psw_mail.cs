@@ -29,7 +29,7 @@ namespace MimeTix.Web.ashx
             string email= context.Request.Params["user_email"].ToString();
             try
             {
-                string sqlU = "select User_BlogName,User_ID from Dd_User where User_Email=@email";
+                string sqlU = "select User_BlogName,User_ID,User_Guid from Dd_User where User_Email=@email";
                 SqlParameter parU = new SqlParameter("@email", email);
                 DataSet ds = DbHelperSQL.GetDataSet(sqlU, parU);
                 DataRow dr = ds.Tables[0].Rows[0];
@@ -46,7 +46,7 @@ namespace MimeTix.Web.ashx
                         this.email = "webmaster@mailhost.example";
                     }
 
-                    string sendfrom = seandfrom, sender = "mailsender", pwd = password, receiver = this.email, subject = "你好", fryIP = this.Get_UserIP(), BlogName = dr["User_BlogName"].ToString(), creatDatetime = DateTime.Now.ToString(), userGuid = dr["User_ID"].ToString();
+                    string sendfrom = seandfrom, sender = "mailsender", pwd = password, receiver = this.email, subject = "你好", fryIP = this.Get_UserIP(), BlogName = dr["User_BlogName"].ToString(), creatDatetime = DateTime.Now.ToString(), userGuid = dr["User_Guid"].ToString();
                     string link = strPath + "/web/Dd_password/Dd_psw_ret.aspx?action=tdc%BDF%lhhy%ghdifs%dfgr&userguid=" + userGuid + "&time=" + creatDatetime;
                     string body = "<strong style=font-size:16px;>Hi," + BlogName + "</strong><br />欢迎加入大家庭!!!<br />你申请了重设海客网密码，请点击下面的链接，然后根据页面提示完成密码重设：<br /><font color=red>为保证您的账号能够正常使用，请点击链接：</font><br/><a title=\"激活登陆账号\" href=\"" + link + "\">" + strPath + DotNet.FrameWork.Common.Encrypt.Encrypt.EncryptPassword(link, "MD5") + DotNet.FrameWork.Common.Encrypt.Encrypt.EncryptPassword(link, "SHA1") + "</a>";
                     string mailserver = "smtp.163.com";
@@ -56,7 +56,7 @@ namespace MimeTix.Web.ashx
                     }
                     catch
                     {
-                        SendMail(context,"backup.sender@mailhost.example", sender, "YOUR_MAIL_PASSWORD", receiver, subject, body, mailserver);
+                        SendMail(context, System.Configuration.ConfigurationManager.AppSettings["BackupMailSender"], sender, System.Configuration.ConfigurationManager.AppSettings["BackupMailPassword"], receiver, subject, body, mailserver);
                         context.Response.Write("send_error");
                     }
                     context.Response.Write("success");

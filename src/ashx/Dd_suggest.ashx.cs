@@ -8,7 +8,7 @@ namespace MimeTix.Web.ashx
     /// <summary>
     /// 提交意见反馈
     /// </summary>
-    public class Dd_suggest : IHttpHandler
+    public class Dd_suggest : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         ObdeNex.Dd.Model.Dd_Suggest model = new ObdeNex.Dd.Model.Dd_Suggest();
         ObdeNex.Dd.BLL.Dd_Suggest bll = new ObdeNex.Dd.BLL.Dd_Suggest();
@@ -18,7 +18,7 @@ namespace MimeTix.Web.ashx
             int result = 0;
             try
             {
-                model.User_ID = Convert.ToInt32(context.Request.Params["userID"].ToString());  //获取用户ID
+                model.User_ID = Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]);  //获取登录用户ID
                 model.Suggest_Content = context.Request["url"].ToString();      //获取图片
                 model.Suggest_Guid = Convert.ToString(Guid.NewGuid());         //获取guid
                 model.Suggest_Datetime = DateTime.Now;                        //获取时间

@@ -33,7 +33,9 @@ namespace MimeTix.Web.Tests
         public async Task MusicPostIsStoredWithArtistInItsAddress()
         {
             var tag = Site.Unique("tag");
-            var answer = await new Site().Post("/ashx/Dd_music.ashx", ("UserID", "11"), ("Music_Address", "http://music.example/a.mp3"), ("artist", "bob"),
+            var site = new Site();
+            await site.SignIn(11, "kim");
+            var answer = await site.Post("/ashx/Dd_music.ashx", ("Music_Address", "http://music.example/a.mp3"), ("artist", "bob"),
                 ("Music_Description", "a song"), ("Music_Tag", tag), ("Music_Originld", "11"));
             Assert.Equal("添加成功", answer);
             Assert.Equal("http://music.example/a.mp3&artist=bob&extra=", Site.Scalar("select Music_Address from dd_music where Music_Tag=@t and User_ID=11 and Music_Delete=0 and Music_Order=2", ("@t", tag)));
@@ -43,7 +45,9 @@ namespace MimeTix.Web.Tests
         public async Task FeedbackIsStoredAndWithoutUserAnswersMinusOne()
         {
             var content = Site.Unique("idea");
-            Assert.Equal("1", await new Site().Post("/ashx/Dd_suggest.ashx", ("userID", "12"), ("url", content)));
+            var site = new Site();
+            await site.SignIn(12, "lea");
+            Assert.Equal("1", await site.Post("/ashx/Dd_suggest.ashx", ("url", content)));
             Assert.Equal(12, Convert.ToInt32(Site.Scalar("select User_ID from dd_suggest where Suggest_Content=@c and Suggest_Delete=0", ("@c", content))));
 
             var lost = Site.Unique("idea");

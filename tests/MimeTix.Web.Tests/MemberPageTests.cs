@@ -67,7 +67,7 @@ namespace MimeTix.Web.Tests
             var tag = Site.Unique("v");
             await site.SignIn(5, "fay");
             Assert.Contains("name=\"mark\" value=\"video_submit\"", await site.Get("/Web/Dd_video.aspx"));
-            Assert.Equal("1", await site.Post("/ashx/Dd_Video_Save.ashx", ("mark", "video_submit"), ("radiourl", YoukuUrl), ("imageurl", "cover.jpg"), ("content", "first"), ("lable", tag), ("userID", "5"), ("check", "false")));
+            Assert.Equal("1", await site.Post("/ashx/Dd_Video_Save.ashx", ("mark", "video_submit"), ("radiourl", YoukuUrl), ("imageurl", "cover.jpg"), ("content", "first"), ("lable", tag), ("check", "false")));
             var videoId = Convert.ToInt64(Site.Scalar("select Video_ID from dd_video where Video_Tag=@t", ("@t", tag)));
             Assert.Equal("http://player.youku.com/player.php/sid/XNjAwMDAwMDAw/v.swf&amp;isAutoPlay=true", Site.Scalar("select Video_Radiourl from dd_video where Video_ID=@i", ("@i", videoId)));
 
@@ -85,7 +85,7 @@ namespace MimeTix.Web.Tests
             Assert.Contains("name=\"state\" value=\"reship_Video\"", reship);
             Assert.Contains("name=\"ArticleID\" value=\"" + videoId + "\"", reship);
             Assert.Equal("1", await reshipper.Post("/ashx/Dd_Video_Save.ashx", ("state", "reship_Video"), ("ArticleID", videoId.ToString()), ("CopyFrom", "5"), ("originID", "5"),
-                ("userID", "6"), ("radiourl", YoukuUrl), ("imageurl", "new.jpg"), ("content", "changed"), ("lable", tag), ("check", "false")));
+                ("radiourl", YoukuUrl), ("imageurl", "new.jpg"), ("content", "changed"), ("lable", tag), ("check", "false")));
             Assert.Equal(1L, Site.Scalar("select count(*) from dd_reprint where Reprint_ArticleID=@i and Reprint_UserID=6 and Reprint_type=4", ("@i", videoId)));
             Assert.Equal(1L, Site.Scalar("select count(*) from dd_video where Video_Tag=@t and User_ID=6", ("@t", tag)));
         }
@@ -95,17 +95,21 @@ namespace MimeTix.Web.Tests
         {
             var site = new Site();
             var tag = Site.Unique("v");
-            var response = await site.Client.PostAsync("/ashx/Dd_Video_Save.ashx", new FormUrlEncodedContent(new[] {
-                ("mark", "video_submit"), ("radiourl", "http://video.example/watch/without/any/id/at/all"), ("imageurl", "c.jpg"), ("content", "x"), ("lable", tag), ("userID", "5"), ("check", "false") }
-                .Select(f => new System.Collections.Generic.KeyValuePair<string, string>(f.Item1, f.Item2))));
-            Assert.False(response.IsSuccessStatusCode);
+            await site.SignIn(5, "fay");
+            foreach (var url in new[] { "http://video.example/watch/without/any/id/at/all", "http://v.youku.com/x" })
+            {
+                Assert.Equal("0", await site.Post("/ashx/Dd_Video_Save.ashx", ("mark", "video_submit"), ("radiourl", url), ("imageurl", "c.jpg"), ("content", "x"), ("lable", tag), ("check", "false")));
+            }
+            Assert.Equal("0", await site.Post("/ashx/Dd_Video_Save.ashx", ("state", "reship_Video"), ("ArticleID", "424242"), ("CopyFrom", "5"), ("originID", "5"),
+                ("radiourl", "http://v.youku.com/x"), ("imageurl", "c.jpg"), ("content", "x"), ("lable", tag), ("check", "false")));
             Assert.Equal(0L, Site.Scalar("select count(*) from dd_video where Video_Tag=@t", ("@t", tag)));
+            Assert.Equal(0L, Site.Scalar("select count(*) from dd_reprint where Reprint_ArticleID=424242"));
         }
 
-        private static async Task<string> Upload(Site site)
+        private static async Task<string> Upload(Site site, string name = "red.png")
         {
             var form = new MultipartFormDataContent();
-            form.Add(new ByteArrayContent(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAgAAAAICAIAAABLbSncAAAAEklEQVR4nGP4z8CAFWEXHbQSACj/P8Fu7N9hAAAAAElFTkSuQmCC")), "Filedata", "red.png");
+            form.Add(new ByteArrayContent(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAgAAAAICAIAAABLbSncAAAAEklEQVR4nGP4z8CAFWEXHbQSACj/P8Fu7N9hAAAAAElFTkSuQmCC")), "Filedata", name);
             return await (await site.Client.PostAsync("/ashx/Dd_picture.ashx?type=Upimages", form)).Content.ReadAsStringAsync();
         }
 
@@ -118,6 +122,7 @@ namespace MimeTix.Web.Tests
             Assert.Contains("上传图片", await site.Get("/Web/dd_picture.aspx"));
             Assert.Equal("red.png上传成功", await Upload(site));
             Assert.Equal("red.png上传成功", await Upload(site));
+            Assert.Equal("notes.txt上传失败", await Upload(site, "notes.txt"));
             var list = await site.Post("/ashx/Dd_picture.ashx?type=imge_url");
             var match = Regex.Match(list, @"^(/UpLoadImage/ThumbnailPictures/\d{6}/\d{2}):(\d+)\.png\|(\d+)\.png\|$");
             Assert.True(match.Success, list);
@@ -125,7 +130,7 @@ namespace MimeTix.Web.Tests
             Assert.True(File.Exists(root + match.Groups[1].Value + "/" + match.Groups[2].Value + ".png"));
             Assert.True(File.Exists(root + match.Groups[1].Value.Replace("ThumbnailPictures", "UploadPictures") + "/" + match.Groups[3].Value + ".png"));
             var address = list.Replace(":", "|");
-            Assert.Equal("1", await site.Post("/ashx/Dd_picture.ashx?type=sumbitImages", ("content", "two reds"), ("lable", tag), ("check", "false"), ("address_url", address), ("userID", "7")));
+            Assert.Equal("1", await site.Post("/ashx/Dd_picture.ashx?type=sumbitImages", ("content", "two reds"), ("lable", tag), ("check", "false"), ("address_url", address)));
             var pictureId = Convert.ToInt64(Site.Scalar("select Picture_ID from dd_picture where Picture_Tag=@t and Picture_Address=@a", ("@t", tag), ("@a", address)));
 
             // 编辑：删掉一张后更新原记录，不新增
@@ -141,8 +146,8 @@ namespace MimeTix.Web.Tests
             await reshipper.SignIn(8, "ida");
             await reshipper.Get("/Web/dd_picture.aspx?state=reship&ID=" + pictureId + "&userName=hal&userID=7");
             Assert.Contains("type=reship_picture", await reshipper.Get("/Web/dd_picture.aspx"));
-            Assert.Equal("11", await reshipper.Post("/ashx/Dd_picture.ashx?type=reship_picture", ("ArticleID", pictureId.ToString()), ("CopyFrom", "7"), ("originID", "7"), ("Order", "1"),
-                ("content", "one red"), ("lable", tag), ("check", "false"), ("address_url", "x|y.png|"), ("userID", "8")));
+            Assert.Equal("1", await reshipper.Post("/ashx/Dd_picture.ashx?type=reship_picture", ("ArticleID", pictureId.ToString()), ("CopyFrom", "7"), ("originID", "7"), ("Order", "1"),
+                ("content", "one red"), ("lable", tag), ("check", "false"), ("address_url", "x|y.png|")));
             Assert.Equal(1L, Site.Scalar("select count(*) from dd_reprint where Reprint_ArticleID=@i and Reprint_UserID=8 and Reprint_type=1", ("@i", pictureId)));
             Assert.Equal(1L, Site.Scalar("select count(*) from dd_picture where Picture_Tag=@t and User_ID=8", ("@t", tag)));
         }
@@ -161,10 +166,11 @@ namespace MimeTix.Web.Tests
                 .Select(File.ReadAllText).Single(text => text.Contains("To: " + name + "@mail.example"));
             var body = Regex.Replace(mail.Replace("=\r\n", "").Replace("=\n", ""), "=([0-9A-F]{2})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
             var link = Regex.Match(body, "href=\"http://127.0.0.1:8080(/web/Dd_password/Dd_psw_ret.aspx[^\"]*)\"").Groups[1].Value;
-            Assert.Contains("userguid=" + id, link);
+            var guid = Site.Scalar("select User_Guid from dd_user where User_ID=@i", ("@i", id));
+            Assert.Contains("userguid=" + guid + "&", link);
 
             var client = new HttpClient { BaseAddress = new Uri(Site.Url) };
-            Assert.Contains("链接有效，请为用户 " + id + " 重设密码", await client.GetStringAsync(link));
+            Assert.Contains("链接有效，请为用户 " + guid + " 重设密码", await client.GetStringAsync(link));
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select User_isSet from dd_user where User_ID=@i", ("@i", id))));
             var again = await client.GetStringAsync(link);
             Assert.Contains("您已使用过该链接或激活链接已过期！", again);
@@ -177,12 +183,13 @@ namespace MimeTix.Web.Tests
         public async Task ActivationLinkActivatesOnce()
         {
             var id = Site.AddUser(Site.Unique("act"));
+            var guid = Site.Scalar("select User_Guid from dd_user where User_ID=@i", ("@i", id));
             var site = new Site();
-            var first = await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + id);
+            var first = await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + guid);
             Assert.Contains("激活成功！", first);
             Assert.DoesNotContain("您已使用过该链接或激活链接已过期！", first);
             Assert.Equal(1, Convert.ToInt32(Site.Scalar("select User_ActivCondition from dd_user where User_ID=@i", ("@i", id))));
-            var again = await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + id);
+            var again = await site.Get("/Web/Dd_Eamil_active/Dd_reg_is_active.aspx?userguid=" + guid);
             Assert.DoesNotContain("激活成功！", again);
             Assert.Contains("您已使用过该链接或激活链接已过期！", again);
         }
