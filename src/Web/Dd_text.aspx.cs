@@ -49,6 +49,7 @@ namespace MimeTix.Web.Web
                             Get_privateDatas(text_ID);
                             username = Session["Name"].ToString(); 
                             text = "编辑文字";
+                            Session.Remove("text_ID");
                             Session.Remove("Name");
                             Session["text_mark_ID"] = text_ID; 
 

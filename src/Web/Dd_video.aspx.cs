@@ -50,7 +50,8 @@ namespace MimeTix.Web.Web
                             Get_privateDatas(text_ID);
                             username = Session["Name"].ToString(); 
                             text = "编辑视频";
-                            Session.Clear();
+                            Session.Remove("text_ID");
+                            Session.Remove("Name");
                             Session["video_mark_ID"] = text_ID; 
                         }
                         else if(Session["reship_ID"]!=null)

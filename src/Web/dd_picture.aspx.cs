@@ -89,6 +89,7 @@ namespace MimeTix.Web.Web
                              user_name = Session["Name"].ToString();
                              userid = Session["UserID"].ToString();
                              pic_edit = ("转载图片");
+                             Session.Remove("reship_ID");
                              Session.Remove("update");
                              Session.Remove("pic_ID");
                              Session.Add("update", pic_addres);
@@ -98,6 +99,9 @@ namespace MimeTix.Web.Web
                          {
                              #region 上传
                              pic_edit = ("上传图片");
+                             //新发表：不沿用编辑或转载留下的图片记录
+                             Session.Remove("image_ID");
+                             Session.Remove("update");
                              #endregion
                          }
                          #endregion

@@ -32,7 +32,7 @@ namespace MimeTix.Web.ashx
             else if(context.Request["state"] == "Video")//录入值
             {
                 #region 更新
-                string url = @"update Dd_Video set Video_Address=@address,Video_Radiourl=@radiourl,Video_Imageurl=@imageurl,Video_Description=@descript,Video_Tag=@tag where Video_ID=@ID";
+                string url = @"update Dd_Video set Video_Address=@address,Video_Radiourl=@radiourl,Video_Imageurl=@imageurl,Video_Description=@descript,Video_Tag=@tag where Video_ID=@ID and User_ID=@user";
                         SqlParameter[] arr = new SqlParameter[]
                         {
                             new SqlParameter("@ID",System.Data.SqlDbType.Int),
@@ -40,7 +40,8 @@ namespace MimeTix.Web.ashx
                             new SqlParameter("@radiourl",System.Data.SqlDbType.NVarChar,100),
                             new SqlParameter("@imageurl",System.Data.SqlDbType.NVarChar,150),
                             new SqlParameter("@descript",System.Data.SqlDbType.NVarChar,1000),
-                            new SqlParameter("@tag",System.Data.SqlDbType.VarChar,100)
+                            new SqlParameter("@tag",System.Data.SqlDbType.VarChar,100),
+                            new SqlParameter("@user", Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]))
                         };
                 arr[0].Value = context.Session["video_mark_ID"].ToString();
                 arr[1].Value = context.Request["radiourl"].ToString();

@@ -40,13 +40,14 @@ namespace MimeTix.Web.ashx
                 else
                 {
                     #region 更新
-                    string url = @"update Dd_Picture set Picture_Address=@address ,Picture_Discription=@discription,Picture_Tag=@tag where Picture_ID=@ID";
+                    string url = @"update Dd_Picture set Picture_Address=@address ,Picture_Discription=@discription,Picture_Tag=@tag where Picture_ID=@ID and User_ID=@user";
                     SqlParameter[] arr = new SqlParameter[]
                     {
                         new SqlParameter("@ID",System.Data.SqlDbType.Int),
                         new SqlParameter("@address",System.Data.SqlDbType.NVarChar,1000),
                         new SqlParameter("@discription",System.Data.SqlDbType.NVarChar,1000),
-                        new SqlParameter("@tag",System.Data.SqlDbType.VarChar,100)
+                        new SqlParameter("@tag",System.Data.SqlDbType.VarChar,100),
+                        new SqlParameter("@user", Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]))
                      };
                     arr[0].Value = context.Session["image_ID"].ToString();
                     string[] x = context.Session["update"].ToString().Split('$');

@@ -58,6 +58,7 @@ namespace MimeTix.Web.Tests
             Assert.Contains("<h1>编辑文字</h1>", edit);
             Assert.Contains(">Old body</textarea>", edit);
             Assert.Contains("value=\"oldtag\"", edit);
+            Assert.Contains("发布文字", await site.Get("/Web/Dd_text.aspx"));
         }
 
         [Fact]
@@ -75,11 +76,16 @@ namespace MimeTix.Web.Tests
             var edit = await site.Get("/Web/Dd_video.aspx");
             Assert.Contains("name=\"state\" value=\"Video\"", edit);
             Assert.Contains("value=\"cover.jpg\"", edit);
+            Assert.Contains("5,fay,fay@mail.example", await site.Get("/Web/Dd_Setting.aspx"));
             Assert.Equal("1", await site.Post("/ashx/Dd_Video_Save.ashx", ("state", "Video"), ("radiourl", YoukuUrl), ("imageurl", "new.jpg"), ("content", "changed"), ("lable", tag)));
             Assert.Equal("changed", Site.Scalar("select Video_Description from dd_video where Video_ID=@i", ("@i", videoId)));
 
             var reshipper = new Site();
             await reshipper.SignIn(6, "gus");
+            await reshipper.Get("/Web/Dd_video.aspx?state=edit&ID=" + videoId + "&userName=fay");
+            await reshipper.Get("/Web/Dd_video.aspx");
+            Assert.Equal("-1", await reshipper.Post("/ashx/Dd_Video_Save.ashx", ("state", "Video"), ("radiourl", YoukuUrl), ("imageurl", "x.jpg"), ("content", "not mine"), ("lable", tag)));
+            Assert.Equal("changed", Site.Scalar("select Video_Description from dd_video where Video_ID=@i", ("@i", videoId)));
             await reshipper.Get("/Web/Dd_video.aspx?state=reship&ID=" + videoId + "&userName=fay&UserID=5");
             var reship = await reshipper.Get("/Web/Dd_video.aspx");
             Assert.Contains("name=\"state\" value=\"reship_Video\"", reship);
@@ -141,11 +147,16 @@ namespace MimeTix.Web.Tests
             Assert.Equal("1", await site.Post("/ashx/Dd_picture.ashx?type=sumbitImages", ("content", "one red"), ("lable", tag)));
             Assert.Equal(1L, Site.Scalar("select count(*) from dd_picture where Picture_Tag=@t", ("@t", tag)));
             Assert.Equal(match.Groups[1].Value + "|" + match.Groups[3].Value + ".png|", Site.Scalar("select Picture_Address from dd_picture where Picture_ID=@i", ("@i", pictureId)));
+            // 再发一篇新的：新增一条，不改编辑过的那条
+            Assert.Contains("上传图片", await site.Get("/Web/dd_picture.aspx"));
+            Assert.Equal("1", await site.Post("/ashx/Dd_picture.ashx?type=sumbitImages", ("content", "new one"), ("lable", tag), ("check", "false"), ("address_url", "x|z.png|")));
+            Assert.Equal("one red", Site.Scalar("select Picture_Discription from dd_picture where Picture_ID=@i", ("@i", pictureId)));
 
             var reshipper = new Site();
             await reshipper.SignIn(8, "ida");
             await reshipper.Get("/Web/dd_picture.aspx?state=reship&ID=" + pictureId + "&userName=hal&userID=7");
             Assert.Contains("type=reship_picture", await reshipper.Get("/Web/dd_picture.aspx"));
+            Assert.Contains("上传图片", await reshipper.Get("/Web/dd_picture.aspx"));
             Assert.Equal("1", await reshipper.Post("/ashx/Dd_picture.ashx?type=reship_picture", ("ArticleID", pictureId.ToString()), ("CopyFrom", "7"), ("originID", "7"), ("Order", "1"),
                 ("content", "one red"), ("lable", tag), ("check", "false"), ("address_url", "x|y.png|")));
             Assert.Equal(1L, Site.Scalar("select count(*) from dd_reprint where Reprint_ArticleID=@i and Reprint_UserID=8 and Reprint_type=1", ("@i", pictureId)));

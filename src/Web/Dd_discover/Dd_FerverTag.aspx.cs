@@ -62,7 +62,7 @@ namespace MimeTix.Web.Web.Dd_discover
             string returnStrs = "";
 
             //先加红色
-            int numRed = (hotCount / 2000) + 1; //热度数字大，加红色逻辑
+            int numRed = Math.Min((hotCount / 2000) + 1, 5); //热度数字大，加红色逻辑，最多5格
             for (int i = 0; i < numRed; i++)
             {
                 returnStrs += "<s class='hot-bar'></s>";
