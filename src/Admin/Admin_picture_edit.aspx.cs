@@ -28,7 +28,7 @@ namespace MimeTix.Web.Admin
             {
                 if (Fetch.Get("action") != null && Fetch.Get("picture_id") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "edit")
+                    if (Fetch.Get("action") == "edit")
                     {
                         Session["user_name"] = Fetch.Get("user_name");
                         ShowInfo(int.Parse(Request.QueryString["picture_id"].ToString()));
@@ -37,7 +37,7 @@ namespace MimeTix.Web.Admin
                 //删除指定图片操作
                 if (Fetch.Get("action") != null && Fetch.Get("name") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "delete")
+                    if (Fetch.Get("action") == "delete")
                     {
                         string address = Fetch.Get("address");
                         string name = Fetch.Get("name");
@@ -102,27 +102,27 @@ namespace MimeTix.Web.Admin
         //保存按钮函数
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
-            int b, c;
-            string a = txtContent.Text;
-            string d = txtTag.Text;
+            int picture_delete, picture_verity;
+            string content = txtContent.Text;
+            string tag = txtTag.Text;
             int id = int.Parse(Fetch.Get("picture_id"));
             if (rbtdelete1.Checked == true)
             {
-                b = 1;
+                picture_delete = 1;
             }
             else
             {
-                b = 0;
+                picture_delete = 0;
             }
             if (rbtVerity2.Checked == true)
             {
-                c = 0;
+                picture_verity = 0;
             }
             else
             {
-                c = 1;
+                picture_verity = 1;
             }
-            string sql = "update dd_picture set picture_discription ='" + a.Replace("'", "''") + "',picture_tag ='" + d.Replace("'", "''") + "',picture_delete=" + b + ",picture_verify =" + c + "where picture_id =" + id;
+            string sql = "update dd_picture set picture_discription ='" + content.Replace("'", "''") + "',picture_tag ='" + tag.Replace("'", "''") + "',picture_delete=" + picture_delete + ",picture_verify =" + picture_verity + "where picture_id =" + id;
             try
             {
                 DbHelperSQL.ExecuteSql(sql);

@@ -26,7 +26,7 @@ namespace MimeTix.Web.Admin
 
                 if (Fetch.Get("action") != null && Fetch.Get("text_id") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "edit")
+                    if (Fetch.Get("action") == "edit")
                     {
                         ShowInfo(int.Parse(Request.QueryString["reply_id"].ToString()));
                     }
@@ -91,7 +91,7 @@ namespace MimeTix.Web.Admin
         //保存按钮函数
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
-            int d, i, j;
+            int reply_delete, reply_verity, reply_id;
 
             if (txtContent.Text == "")
             {
@@ -100,26 +100,26 @@ namespace MimeTix.Web.Admin
             }
             else
             {
-                j = int.Parse(Fetch.Get("reply_id"));
-                string a = txtContent.Text;
+                reply_id = int.Parse(Fetch.Get("reply_id"));
+                string content = txtContent.Text;
                 if (rbtdelete1.Checked == true)
                 {
-                    d = 1;
+                    reply_delete = 1;
                 }
                 else
                 {
-                    d = 0;
+                    reply_delete = 0;
                 }
 
                 if (rbtVerity2.Checked == true)
                 {
-                    i = 0;
+                    reply_verity = 0;
                 }
                 else
                 {
-                    i = 1;
+                    reply_verity = 1;
                 }
-                string sql = "update dd_reply set reply_content ='" + a.Replace("'", "''") + "',reply_delete =" + d + ",reply_verify =" + i + "where reply_id =" + j;
+                string sql = "update dd_reply set reply_content ='" + content.Replace("'", "''") + "',reply_delete =" + reply_delete + ",reply_verify =" + reply_verity + "where reply_id =" + reply_id;
 
                 try
                 {

@@ -28,10 +28,10 @@ namespace MimeTix.Web.Web.Dd_Eamil_active
 
         }
 
-        public void ActiveUser(string user_id, string url, string time)
+        public void ActiveUser(string user_guid, string url, string time)
         {
 
-            int isactive = Convert.ToInt32(DbHelperSQL.GetSingle("select User_ActivCondition from Dd_User where User_Guid=@guid", new SqlParameter("@guid", user_id)));
+            int isactive = Convert.ToInt32(DbHelperSQL.GetSingle("select User_ActivCondition from Dd_User where User_Guid=@guid", new SqlParameter("@guid", user_guid)));
 
             if (isactive == 1)
             {
@@ -40,7 +40,7 @@ namespace MimeTix.Web.Web.Dd_Eamil_active
             else
             {
                 string cmdText = "update Dd_User set User_ActivCondition=1 where User_Guid=@guid";
-                DbHelperSQL.ExecuteSql(cmdText, new SqlParameter("@guid", user_id));
+                DbHelperSQL.ExecuteSql(cmdText, new SqlParameter("@guid", user_guid));
                 Jscript.AlertAndRedirect("激活成功！", url);
             }
 

@@ -38,9 +38,9 @@ namespace MimeTix.Web.Web.Dd_password
         }
 
         #region 验证用户是否已使用过邮件链接(激活码)
-        public string ActiveUser(string user_id, string url, string time)
+        public string ActiveUser(string user_guid, string url, string time)
         {
-            int isactore = Convert.ToInt32(DbHelperSQL.GetSingle("select User_isSet from Dd_User  where User_Guid=@guid", new SqlParameter("@guid", user_id)));
+            int isactore = Convert.ToInt32(DbHelperSQL.GetSingle("select User_isSet from Dd_User  where User_Guid=@guid", new SqlParameter("@guid", user_guid)));
             if (isactore == 0)
             {
                 Jscript.ShowAndRedirect(this, "您已使用过该链接或激活链接已过期！", url);
@@ -50,7 +50,7 @@ namespace MimeTix.Web.Web.Dd_password
             else
             {
                 string sql = "update Dd_User set User_isSet=0 where User_Guid=@guid";
-                DbHelperSQL.ExecuteSql(sql, new SqlParameter("@guid", user_id));
+                DbHelperSQL.ExecuteSql(sql, new SqlParameter("@guid", user_guid));
                 return "2";
             }
         }
