@@ -81,7 +81,7 @@ namespace MimeTix.Web.Admin
                 {
                     DbHelperSQL.ExecuteSql("update dd_like set like_delete=1 where like_delete=0 and like_id in (" + produktid + ")");
                 }
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
         public string GetIDByName()

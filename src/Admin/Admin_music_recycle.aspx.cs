@@ -23,7 +23,7 @@ namespace MimeTix.Web.Admin
             {
                 if (Fetch.Get("action") != null && Fetch.Get("music_id") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "renew")
+                    if (Fetch.Get("action") == "renew")
                     {
                         model = bll.GetModel(int.Parse(Fetch.Get("music_id")));
                         model.Music_Delete = 0;
@@ -90,14 +90,14 @@ namespace MimeTix.Web.Admin
                 {
                     DbHelperSQL.ExecuteSql("delete from dd_music where music_id in (" + ids + ")");
                 }
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
         //根据博客名获取用户编号
         public string GetIDByName()
         {
             string sql1 = "select user_id from dd_user where user_blogname like'%" + txtSearch.Value.Replace("'", "''") + "%'";
-            string p = Convert.ToString(DbHelperSQL.GetSingle(sql1)).ToString();
+            string p = Convert.ToString(DbHelperSQL.GetSingle(sql1));
             return p;
         }
         public string GetNameByID(string id)

@@ -76,14 +76,14 @@ namespace MimeTix.Web.Admin
                 {
                     DbHelperSQL.ExecuteSql("update dd_picture set picture_verify=0 where picture_verify=1 and picture_id in (" + produktid + ")");
                 }
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
         public string GetIDByName()
         {
 
             string strsql = "select user_id from dd_user where user_blogname like'%"+txtSearch.Value.Replace("'", "''")+"%'";
-            string msg = Convert.ToString(DbHelperSQL.GetSingle(strsql)).ToString();
+            string msg = Convert.ToString(DbHelperSQL.GetSingle(strsql));
             return msg;
         }
    

@@ -26,7 +26,7 @@ namespace MimeTix.Web.Admin
             {
                 if (Fetch.Get("action") != null && Fetch.Get("video_id") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "edit")
+                    if (Fetch.Get("action") == "edit")
                     {
                         ShowInfo(int.Parse(Request.QueryString["video_id"].ToString()));
                         

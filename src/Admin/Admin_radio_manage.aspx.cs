@@ -78,7 +78,7 @@ namespace MimeTix.Web.Admin
                 {
                     DbHelperSQL.ExecuteSql("update dd_video set video_verify=0 where video_verify=1 and video_id in (" + produktid + ")");
                 }
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
 
         }
@@ -86,7 +86,7 @@ namespace MimeTix.Web.Admin
         {
 
             string strsql = "select user_id from dd_user where user_blogname like'%" + txtSearch.Value.Replace("'", "''") + "%'";
-            string msg = Convert.ToString(DbHelperSQL.GetSingle(strsql)).ToString();
+            string msg = Convert.ToString(DbHelperSQL.GetSingle(strsql));
             return msg;
         }
  

@@ -84,7 +84,7 @@ namespace MimeTix.Web.Admin
                 {
                     DbHelperSQL.ExecuteSql("update dd_reply set reply_delete=1 where reply_delete=0 and reply_id in (" + ids + ")");
                 }
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
         //根据博客名获取用户编号

@@ -26,7 +26,7 @@ namespace MimeTix.Web.Admin
                 //更新
                 if (Fetch.Get("action") != null && Fetch.Get("user_id") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "renew")
+                    if (Fetch.Get("action") == "renew")
                     {
                         model = bll.GetModel(int.Parse(Fetch.Get("user_id")));
                         model.User_Delete = 0;
@@ -99,7 +99,7 @@ namespace MimeTix.Web.Admin
 
                 #endregion
 
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
 

@@ -111,7 +111,7 @@ namespace MimeTix.Web.Admin
                     
                 }
               
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
 

@@ -99,7 +99,7 @@ namespace MimeTix.Web.Admin
                     DbHelperSQL.ExecuteSql("update dd_link set link_verify=0 where link_verify=1 and link_id in (" + str_name + ")");
                 }
               
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
 
@@ -110,7 +110,7 @@ namespace MimeTix.Web.Admin
         public string GetIDByName()
         {
             string str = "select user_id from dd_user where user_blogname like'%" + txtSearch.Value.Replace("'", "''") + "%'";
-            string name = Convert.ToString(DbHelperSQL.GetSingle(str)).ToString();
+            string name = Convert.ToString(DbHelperSQL.GetSingle(str));
             return name;
         }
 

@@ -125,7 +125,7 @@ namespace MimeTix.Web.Admin
                     
                 }
               
-                Response.Redirect(Fetch.CurrentUrl.ToString());
+                Response.Redirect(Fetch.CurrentUrl);
             }
         }
 
@@ -136,7 +136,7 @@ namespace MimeTix.Web.Admin
         public string GetIDByName()
         {
             string str = "select user_id from dd_user where user_blogname like'%" + txtSearch.Value.Replace("'", "''") + "%'";
-            string name = Convert.ToString(DbHelperSQL.GetSingle(str)).ToString();
+            string name = Convert.ToString(DbHelperSQL.GetSingle(str));
             return name;
         }
         /// <summary>

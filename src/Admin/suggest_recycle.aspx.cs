@@ -19,7 +19,7 @@ namespace MimeTix.Web.Admin
             {
                 if (Fetch.Get("action") != null && Fetch.Get("suggest_id") != null)
                 {
-                    if (Fetch.Get("action").ToString() == "renew")
+                    if (Fetch.Get("action") == "renew")
                     {
                         model = bll.GetModel(int.Parse(Fetch.Get("suggest_id")));
 
@@ -98,7 +98,7 @@ namespace MimeTix.Web.Admin
        public string GetIDByName()
        {
            string sql = "select user_id from dd_user where user_blogname like'%" + txtSearch.Value.Replace("'", "''") + "%'";
-           string uid = Convert.ToString(DbHelperSQL.GetSingle(sql)).ToString();
+           string uid = Convert.ToString(DbHelperSQL.GetSingle(sql));
 
            return uid;
        }
