@@ -50,8 +50,8 @@ namespace MimeTix.Web.ashx
                         new SqlParameter("@user", Convert.ToInt32(context.Session["user_Message"].ToString().Split(',')[0]))
                      };
                     arr[0].Value = context.Session["image_ID"].ToString();
-                    string[] x = context.Session["update"].ToString().Split('$');
-                    arr[1].Value = x[0] + "|" + x[1];
+                    string[] file_sever = context.Session["update"].ToString().Split('$');
+                    arr[1].Value = file_sever[0] + "|" + file_sever[1];
                     arr[2].Value = context.Request.Params["content"].ToString();
                     arr[3].Value = context.Request.Params["lable"].ToString();
                     if (DbHelperSQL.ExecuteSql(url, arr) != 0)
